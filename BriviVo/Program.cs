@@ -24,7 +24,7 @@ namespace BriviVo
                     string path = jsaddonsDir + "/publish.xml";
                     // Only an existing list is edited; when publish.xml is absent nothing is
                     // created, so a user with no add-on list keeps none.
-                    if (System.IO.File.Exists(path))
+                    if (File.Exists(path))
                     {
                         XmlDocument xmlDoc = new XmlDocument();
                         xmlDoc.Load(path);
